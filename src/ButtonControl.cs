@@ -41,7 +41,9 @@ public class ButtonControl : MonoBehaviour {
 
     void GoToMenu()
     {
-
+        Application.LoadLevel("Menu");
+        PlayerStats.HEALTH = 100;
+        Time.timeScale = 1;
     }
 
 }

@@ -27,13 +27,15 @@ public class ButtonScripts : MonoBehaviour
     {
 		GameMaster.ShowVideo();
         Application.LoadLevel(Application.loadedLevel);
-        // HEALTH is static and survives the scene load, so it has to be reset by hand.
+        // HEALTH and timeScale are static and survive the scene load, so they have to be reset by hand.
         PlayerStats.HEALTH = 100;
+        Time.timeScale = 1;
     }
     public void Menu()
     {
         Application.LoadLevel("Menu");
         PlayerStats.HEALTH = 100;
+        Time.timeScale = 1;
     }
     public void Return()
     {

@@ -38,21 +38,30 @@ public class LevelTests : Game
         Assert.Equal("map1-gun1", Application.loadedLevelName);
         Assert.Equal(100, PlayerStats.HEALTH);
         Assert.Equal(ads + 1, Advertisement.shown);
+        Assert.Equal(1, Time.timeScale);
         Touch("Briefing");
         PlayerStats.HEALTH = 40;
         Click("Menu");
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Equal(100, PlayerStats.HEALTH);
+        Assert.Equal(1, Time.timeScale);
     }
 
     // J5: ButtonControl throws at the first tag it does not find.
     [Fact]
-    public void TouchControlsFindTheirButtons()
+    public void TouchControlsFindTheirButtonsAndMenuGoesToTheMenu()
     {
         Play(1, 1);
         MoveTo(Find("IntroCamera"), -5, 2);
         Assert.NotNull(Player);
         Assert.DoesNotContain("ButtonControl", log.ToString());
+        Host.Press(KeyCode.Escape);
+        Host.Frame(0.02f);
+        PlayerStats.HEALTH = 40;
+        Click("MENU");
+        Assert.Equal("Menu", Application.loadedLevelName);
+        Assert.Equal(100, PlayerStats.HEALTH);
+        Assert.Equal(1, Time.timeScale);
     }
 
     // J14: finishing chapter N raises Progress to N + 1, never lowers it.
