@@ -38,6 +38,12 @@ public abstract class Game
         Host.Frame(0.02f);
     }
 
+    protected static void Press(KeyCode key)
+    {
+        Host.Press(key);
+        Host.Frame(0.02f);
+    }
+
     protected static void Play(int map, int gun)
     {
         Click("Play");

@@ -10,19 +10,26 @@ public class LevelTests : Game
     public void EscapePausesAndResumesAndReturnResumes()
     {
         Play(1, 1);
-        Host.Press(KeyCode.Escape);
-        Host.Frame(0.02f);
+        Press(KeyCode.Escape);
         Assert.Equal(0, Time.timeScale);
         Assert.True(Find("PauseCanvas").activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame(0.02f);
+        Press(KeyCode.Escape);
         Assert.Equal(1, Time.timeScale);
         Assert.False(Find("PauseCanvas").activeSelf);
-        Host.Press(KeyCode.Escape);
-        Host.Frame(0.02f);
+        Press(KeyCode.Escape);
         Click("Return");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Find("PauseCanvas").activeSelf);
+    }
+
+    // Pressed while paused, the button loads the level running, with HEALTH back to 100.
+    static void ClickLoads(string button, string level)
+    {
+        PlayerStats.HEALTH = 40;
+        Click(button);
+        Assert.Equal(level, Application.loadedLevelName);
+        Assert.Equal(100, PlayerStats.HEALTH);
+        Assert.Equal(1, Time.timeScale);
     }
 
     // J4
@@ -30,21 +37,12 @@ public class LevelTests : Game
     public void RestartAndMenuLoadWithFullHealth()
     {
         Play(1, 1);
-        Host.Press(KeyCode.Escape);
-        Host.Frame(0.02f);
-        PlayerStats.HEALTH = 40;
+        Press(KeyCode.Escape);
         int ads = Advertisement.shown;
-        Click("Restart");
-        Assert.Equal("map1-gun1", Application.loadedLevelName);
-        Assert.Equal(100, PlayerStats.HEALTH);
+        ClickLoads("Restart", "map1-gun1");
         Assert.Equal(ads + 1, Advertisement.shown);
-        Assert.Equal(1, Time.timeScale);
         Touch("Briefing");
-        PlayerStats.HEALTH = 40;
-        Click("Menu");
-        Assert.Equal("Menu", Application.loadedLevelName);
-        Assert.Equal(100, PlayerStats.HEALTH);
-        Assert.Equal(1, Time.timeScale);
+        ClickLoads("Menu", "Menu");
     }
 
     // J5: ButtonControl throws at the first tag it does not find.
@@ -55,13 +53,8 @@ public class LevelTests : Game
         MoveTo(Find("IntroCamera"), -5, 2);
         Assert.NotNull(Player);
         Assert.DoesNotContain("ButtonControl", log.ToString());
-        Host.Press(KeyCode.Escape);
-        Host.Frame(0.02f);
-        PlayerStats.HEALTH = 40;
-        Click("MENU");
-        Assert.Equal("Menu", Application.loadedLevelName);
-        Assert.Equal(100, PlayerStats.HEALTH);
-        Assert.Equal(1, Time.timeScale);
+        Press(KeyCode.Escape);
+        ClickLoads("MENU", "Menu");
     }
 
     // J14: finishing chapter N raises Progress to N + 1, never lowers it.
@@ -77,7 +70,7 @@ public class LevelTests : Game
             PlayerPrefs.SetInt("Progress", progress.Value);
         Play(map, 1);
         string shown = Time.realtimeSinceStartup + " s";
-        Host.Touch(Player.GetComponent<Collider2D>(), Find("Briefing"));
+        Touch("Briefing");
         Assert.Equal(0, Time.timeScale);
         Assert.False(Find("ControlsCanvas").activeSelf);
         Assert.True(Find("BriefingCanvas").activeSelf);
