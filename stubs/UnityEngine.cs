@@ -67,9 +67,9 @@ namespace UnityEngine
 			return c;
 		}
 
-		// Only active objects are found.
+		// Only active live objects are found; a destroyed one has left Host.live.
 		public static GameObject[] FindGameObjectsWithTag(string tag) =>
-			Host.live.Where(g => !g.destroyed && g.tag == tag && g.activeInHierarchy).ToArray();
+			Host.live.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 	}
@@ -204,7 +204,7 @@ namespace UnityEngine
 			RaycastHit2D hit = new RaycastHit2D();
 			float length = (float)Math.Sqrt(direction.x * direction.x + direction.y * direction.y), nearest = distance;
 			float dx = direction.x / length, dy = direction.y / length;
-			foreach (GameObject g in Host.live.Where(g => !g.destroyed && g.activeInHierarchy && (layerMask & 1 << g.layer) != 0))
+			foreach (GameObject g in Host.live.Where(g => g.activeInHierarchy && (layerMask & 1 << g.layer) != 0))
 			{
 				Collider2D c = g.GetComponent<Collider2D>();
 				if (c == null) continue;
