@@ -8,8 +8,11 @@ public class Bomb : MonoBehaviour {
 
     IEnumerator OnTriggerEnter2D(Collider2D col)
     {
-        // Any trigger contact kills at once, whatever the collider belongs to.
-        PlayerStats.HEALTH = 0;
+        // The player's own contact kills at once; any contact sets the explosion off.
+        if (col.tag == "Player")
+        {
+            PlayerStats.HEALTH = 0;
+        }
         explosionSound = GameObject.FindGameObjectWithTag("Expl").GetComponent<AudioSource>(); 
         explosionSound.Play();
         explosionAnimation = GetComponent<Animator>(); 

@@ -5,8 +5,8 @@ public class MedKit : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D col)
 	{
-        // At full health the kit is not used up and stays in place.
-        if (PlayerStats.HEALTH < 100)               //spasava da kad nije potreban bonus da se kupi
+        // Only the player picks it up; at full health the kit is not used up and stays in place.
+        if (col.tag == "Player" && PlayerStats.HEALTH < 100)               //spasava da kad nije potreban bonus da se kupi
         {
             PlayerStats.HEALTH += lifeAdded;
             // Health is clamped at 100, for example 80 + 50 becomes 100.

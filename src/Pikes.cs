@@ -3,8 +3,11 @@ using UnityEngine;
 public class Pikes : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D collision)
 	{
-		// Each time something enters the trigger, 20 health is subtracted. There is no cooldown.
-		PlayerStats.HEALTH -= 20; 	
+		// Each time the player enters the trigger, 20 health is subtracted. There is no cooldown.
+		if (collision.tag == "Player")
+		{
+			PlayerStats.HEALTH -= 20; 	
+		}
 		
 	}
 }

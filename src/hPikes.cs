@@ -3,7 +3,10 @@ using UnityEngine;
 public class hPikes : MonoBehaviour {
 	private void OnTriggerEnter2D(Collider2D collision)
 	{
-	    // Contact kills instantly, unlike Pikes, which subtracts 20.
-	    PlayerStats.HEALTH = 0;
+	    // The player's contact kills instantly, unlike Pikes, which subtracts 20.
+	    if (collision.tag == "Player")
+	    {
+	        PlayerStats.HEALTH = 0;
+	    }
 	}
 }

@@ -57,9 +57,10 @@ public abstract class Game
         Host.Frame(0.02f);
     }
 
-    protected static void Touch(string trigger)
+    // The player enters the trigger, or the named object does.
+    protected static void Touch(string trigger, string by = null)
     {
-        Host.Touch(Player.GetComponent<Collider2D>(), Find(trigger));
+        Host.Touch((by == null ? Player : Find(by)).GetComponent<Collider2D>(), Find(trigger));
         Host.Frame(0.02f);
     }
 

@@ -104,11 +104,13 @@ public class PlayerTests : Game
         Assert.Null(Find("MedKit"));
     }
 
-    // J13
+    // J13: an enemy's contact does nothing.
     [Fact]
     public void PikesHurtTwentyAContactAndHPikesKill()
     {
         Play(1, 1);
+        Touch("Pikes", "Enemy1");
+        Touch("hPikes", "Enemy1");
         Touch("Pikes");
         Touch("Pikes");
         Assert.Equal(60, PlayerStats.HEALTH);
@@ -116,7 +118,7 @@ public class PlayerTests : Game
         Assert.Equal(1, GameMaster.deadCounts);
     }
 
-    // J13
+    // J13: an enemy's contact does not kill.
     [Fact]
     public void BombKillsPlaysTheSoundAndResetsItsAnimation()
     {
@@ -130,5 +132,7 @@ public class PlayerTests : Game
         Assert.True(animation.GetBool("TriggerBool"));
         Host.Run(0.1f);
         Assert.False(animation.GetBool("TriggerBool"));
+        Touch("Bomb", "Enemy1");
+        Assert.Equal(1, GameMaster.deadCounts);
     }
 }
