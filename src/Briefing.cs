@@ -14,9 +14,8 @@ public class Briefing : MonoBehaviour {
         ControllsCanvas.SetActive(false);
         BriefingCanvas.SetActive(true);
         time = GameObject.FindWithTag("t2").GetComponent<Text>();
-        // The shown time is real time since the app started, not time spent in this level, and it
-        // keeps running while the game is paused.
-        string t = Time.realtimeSinceStartup.ToString(); 
+        // The shown time is the game time spent in this level; pauses do not count.
+        string t = Time.timeSinceLevelLoad.ToString(); 
 	    time.text = t + " s";
         rewardcanvas.sprite = reward;
 	 

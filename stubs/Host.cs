@@ -26,7 +26,7 @@ namespace UnityEngine
 			routines.Clear();
 			down.Clear();
 			quit = false;
-			Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0;
+			Time.time = Time.deltaTime = 0;
 			Time.timeScale = 1;
 			Advertisement.isInitialized = false;
 			Advertisement.shown = 0;
@@ -39,6 +39,7 @@ namespace UnityEngine
 				g.destroyed = true;
 			live.Clear();
 			routines.Clear();
+			Time.levelLoaded = Time.time;
 			build();
 			Awake(live.ToArray());
 		}
@@ -55,7 +56,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = s * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += s;
 			foreach (GameObject g in live.ToArray())
 				foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToArray())
 				{

@@ -134,7 +134,8 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float realtimeSinceStartup { get; internal set; }
+		internal static float levelLoaded;
+		public static float timeSinceLevelLoad => time - levelLoaded;
 		public static float timeScale = 1;
 	}
 

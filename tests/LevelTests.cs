@@ -69,7 +69,7 @@ public class LevelTests : Game
         if (progress != null)
             PlayerPrefs.SetInt("Progress", progress.Value);
         Play(map, 1);
-        string shown = Time.realtimeSinceStartup + " s";
+        string shown = Time.timeSinceLevelLoad + " s";
         Touch("Briefing");
         Assert.Equal(0, Time.timeScale);
         Assert.False(Find("ControlsCanvas").activeSelf);
