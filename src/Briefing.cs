@@ -15,8 +15,7 @@ public class Briefing : MonoBehaviour {
         BriefingCanvas.SetActive(true);
         time = GameObject.FindWithTag("t2").GetComponent<Text>();
         // The shown time is the game time spent in this level; pauses do not count.
-        string t = Time.timeSinceLevelLoad.ToString(); 
-	    time.text = t + " s";
+	    time.text = Time.timeSinceLevelLoad + " s";
         rewardcanvas.sprite = reward;
 	 
 
