@@ -3,7 +3,6 @@ using Xunit;
 
 public class EnemyTests : Game
 {
-    // J9
     [Fact]
     public void EnemyDiesAtZeroHealthForAScoreOrFallsForNone()
     {
@@ -28,7 +27,7 @@ public class EnemyTests : Game
         Host.Run(0.6f);
     }
 
-    // J10: a shot every 0.5 s within 13 units to the right of the player.
+    // A shot every 0.5 s within 13 units to the right of the player.
     [Fact]
     public void EnemyAimsAndShootsThePlayerInRange()
     {
@@ -46,7 +45,7 @@ public class EnemyTests : Game
         Assert.Equal(60, PlayerStats.HEALTH);
     }
 
-    // J10: the range is one-sided; cover on a whatToHit layer stops the shot; only fireRate 0 fires.
+    // The range is one-sided; cover on a whatToHit layer stops the shot; only fireRate 0 fires.
     [Theory]
     [InlineData(7, false, 0, 100)]
     [InlineData(40, false, 0, 60)]
@@ -63,7 +62,7 @@ public class EnemyTests : Game
         Assert.Equal(health, PlayerStats.HEALTH);
     }
 
-    // J11: the enemy's trail flies left at 230/s for 0.8 s, the player's right for 1 s; a flash lasts 0.3 s.
+    // The enemy's trail flies left at 230/s for 0.8 s, the player's right for 1 s; a flash lasts 0.3 s.
     [Fact]
     public void ShotEffectsFlyAndExpire()
     {

@@ -5,7 +5,6 @@ using Xunit;
 
 public class LevelTests : Game
 {
-    // J4
     [Fact]
     public void EscapePausesAndResumesAndReturnResumes()
     {
@@ -32,7 +31,6 @@ public class LevelTests : Game
         Assert.Equal(1, Time.timeScale);
     }
 
-    // J4
     [Fact]
     public void RestartAndMenuLoadWithFullHealth()
     {
@@ -45,7 +43,7 @@ public class LevelTests : Game
         ClickLoads("Menu", "Menu");
     }
 
-    // J5: ButtonControl throws at the first tag it does not find.
+    // ButtonControl throws at the first tag it does not find.
     [Fact]
     public void TouchControlsFindTheirButtonsAndMenuGoesToTheMenu()
     {
@@ -57,7 +55,7 @@ public class LevelTests : Game
         ClickLoads("MENU", "Menu");
     }
 
-    // J14: finishing chapter N raises Progress to N + 1, never lowers it.
+    // Finishing chapter N raises Progress to N + 1, never lowers it.
     [Theory]
     [InlineData(1, null, 2)]
     [InlineData(2, 2, 3)]
@@ -79,7 +77,6 @@ public class LevelTests : Game
         Assert.Equal(after, PlayerPrefs.GetInt("Progress"));
     }
 
-    // J15
     [Fact]
     public void IntroCameraHandsOverAtMinusFive()
     {
@@ -100,7 +97,6 @@ public class LevelTests : Game
         Assert.Equal(2, GameMaster.spawnDelay);
     }
 
-    // J15
     [Fact]
     public void CameraFixSwapsTheCameraOnce()
     {
@@ -111,7 +107,7 @@ public class LevelTests : Game
         Assert.Equal(Find("CameraSpawn").transform.position, Find("Camera(Clone)").transform.position);
     }
 
-    // J16: a shift of the camera's x movement times -z, smoothed by smoothing * deltaTime.
+    // A shift of the camera's x movement times -z, smoothed by smoothing * deltaTime.
     [Fact]
     public void BackgroundsFollowTheCameraByDepth()
     {
@@ -124,7 +120,6 @@ public class LevelTests : Game
         Assert.Equal(0.5f, Find("Background1").transform.position.x, 4);
     }
 
-    // J17
     [Fact]
     public void MusicStartsOnContactAndTheTriggerGoes()
     {

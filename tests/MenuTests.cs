@@ -5,7 +5,6 @@ using Xunit;
 
 public class MenuTests : Game
 {
-    // J1
     [Fact]
     public void MenuShowsTheRecordInitializesAdsAndExits()
     {
@@ -18,7 +17,7 @@ public class MenuTests : Game
         Assert.True(Host.quit);
     }
 
-    // J2: a missing Progress reads 0.
+    // A missing Progress reads 0.
     [Theory]
     [InlineData(null, "")]
     [InlineData(1, "Map2 Map3 Map4 Map5 Weapon2 Weapon3 Weapon4")]
@@ -37,7 +36,7 @@ public class MenuTests : Game
             Assert.Equal(open.Contains(b), Find(b).GetComponent<Button>().interactable);
     }
 
-    // J3: ads is null where one in three loads shows one.
+    // ads is null where one in three loads shows one.
     [Theory]
     [InlineData(1, 1, "map1-gun1", null)]
     [InlineData(1, 2, "map1-gun2", 0)]
@@ -83,7 +82,6 @@ public class MenuTests : Game
         Assert.Equal("Menu", Application.loadedLevelName);
     }
 
-    // J18
     [Fact]
     public void ShowVideoShowsAnAdOnceAdsAreInitialized()
     {

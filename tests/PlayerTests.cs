@@ -4,7 +4,7 @@ using Xunit;
 
 public class PlayerTests : Game
 {
-    // J6: one heart per band of 20, h1 hidden first; over 100 clamps.
+    // One heart per band of 20, h1 hidden first; over 100 clamps.
     [Theory]
     [InlineData(150, 100, "h1 h2 h3 h4 h5")]
     [InlineData(90, 90, "h1 h2 h3 h4 h5")]
@@ -22,7 +22,6 @@ public class PlayerTests : Game
         Assert.Equal(hearts, Hearts());
     }
 
-    // J6
     [Fact]
     public void FallingToTheMinimumKills()
     {
@@ -33,7 +32,6 @@ public class PlayerTests : Game
         Assert.Equal(1, GameMaster.deadCounts);
     }
 
-    // J7
     [Fact]
     public void DeadPlayerRespawnsAtTheSpawnPointAfterTwoSeconds()
     {
@@ -53,7 +51,7 @@ public class PlayerTests : Game
         Assert.Equal("h4 h5", Hearts());
     }
 
-    // J8: the record is saved only when beaten; no respawn.
+    // The record is saved only when beaten; no respawn.
     [Theory]
     [InlineData(1, 2)]
     [InlineData(5, 5)]
@@ -77,7 +75,7 @@ public class PlayerTests : Game
         Assert.Equal(after.ToString(), Find("bestScore").GetComponent<Text>().text);
     }
 
-    // J12: the closest enemy, at atan2 angle + 90.
+    // The closest enemy, at atan2 angle + 90.
     [Fact]
     public void ArmTurnsToTheClosestEnemyAndKeepsItsRotationWithNone()
     {
@@ -91,7 +89,6 @@ public class PlayerTests : Game
         Assert.Equal(135, Angle(Player.transform), 3);
     }
 
-    // J13
     [Fact]
     public void MedKitHealsFiftyAndIsUsedUpButStaysAtFullHealth()
     {
@@ -104,7 +101,7 @@ public class PlayerTests : Game
         Assert.Null(Find("MedKit"));
     }
 
-    // J13: an enemy's contact does nothing.
+    // An enemy's contact does nothing.
     [Fact]
     public void PikesHurtTwentyAContactAndHPikesKill()
     {
@@ -118,7 +115,7 @@ public class PlayerTests : Game
         Assert.Equal(1, GameMaster.deadCounts);
     }
 
-    // J13: an enemy's contact does not kill.
+    // An enemy's contact does not kill.
     [Fact]
     public void BombKillsPlaysTheSoundAndResetsItsAnimation()
     {
